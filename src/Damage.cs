@@ -1,0 +1,93 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Damage : MonoBehaviour {
+	public bool killEnemy;
+	public bool heal;
+	List<Character> coliisions = new List<Character>();
+	float takeDamage = 0.0f;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		takeDamage += Time.deltaTime;
+		// Damage or healing is applied in ticks roughly every 0.8 seconds rather than every frame.
+		if(takeDamage > 0.8f)
+		{	
+			DoDamage();
+			takeDamage = 0.0f;
+		}
+      }
+ 
+    void OnTriggerEnter2D(Collider2D collider)
+    {
+		Character character = collider.gameObject.GetComponent<Character>();
+		if(character != null)
+		{
+			// A killer tracks enemies and a non-killer tracks friendlies; the other side is
+			// ignored.
+			if ((character.enemy && killEnemy) || (!character.enemy && !killEnemy))
+			{
+				// Each character is added at most once even if it has several colliders entering.
+				if(coliisions.Find(c => c != null && c.gameObject == character.gameObject) == null)
+				{
+	            	coliisions.Add(character);
+				}
+			}
+		}
+	}	
+ 
+    void OnTriggerExit2D(Collider2D collider)
+    {
+		Character character = collider.gameObject.GetComponent<Character>();
+		if(character != null)
+		{
+			if ((character.enemy && killEnemy) || (!character.enemy && !killEnemy))
+			{
+				if(coliisions.Find(c => c != null && c.gameObject == character.gameObject) != null)
+				{
+	            	coliisions.Remove(character);
+				}
+			}
+		}
+    }
+	
+	void DoDamage()
+	{
+		for(int i = 0; i < coliisions.Count; i++)
+		{
+			Character character = coliisions[i];
+			if(character != null)
+			{
+				if(heal)
+				{
+					// Healing adds this object's damage value, capped at the target's totalHealth.
+					character.health = Mathf.Min(character.totalHealth, character.health + gameObject.GetComponent<Character>().damage);
+				}
+				else
+				{
+					character.health -= gameObject.GetComponent<Character>().damage;
+					if(character.health <= 0)
+					{
+						if(killEnemy)
+						{
+							PointsManager p = GetComponent<PointsManager>();
+							// The target must carry EnemyMove when killEnemy is set, since its
+							// pointsWorth is read here.
+							p.SetPoints(p.GetPoints() + character.GetComponent<EnemyMove>().pointsWorth);
+						}
+						coliisions.Remove(character);
+						// Stepping the index back after removal keeps the next entry from being
+						// skipped.
+						i--;
+						Destroy(character.gameObject);
+					}				
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class PointsManager : MonoBehaviour {
+	public GameObject pointsPool;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}	
+
+	public int GetPoints()
+	{
+		Points pools = pointsPool.GetComponent<Points>();
+		// With no Points on the pool object, reads return 0 and writes are ignored.
+		return pools != null ? pools.points : 0;
+	}
+
+	public void SetPoints(int p)
+	{
+		Points pools = pointsPool.GetComponent<Points>();
+		if(pools != null)
+		{
+			pools.SetPoints(p);
+		}
+	}	
+}
