@@ -4,11 +4,12 @@ using UnityEngine;
 
 public static class Scenes
 {
-	// Starts the game in a scene; LoadLevel hands later scenes to Build.
+	// Starts the game in a scene and plays its first frame; LoadLevel hands later scenes to Build.
 	public static void Load(string scene)
 	{
 		Application.sceneLoader = Build;
 		Application.LoadLevel(scene);
+		Host.Frame();
 		Host.Frame();
 	}
 
