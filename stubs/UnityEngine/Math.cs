@@ -152,7 +152,8 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random random = new System.Random();
+		// Seeded, so that the same commands play the same session.
+		static System.Random random = new System.Random(1);
 
 		// max is excluded, as in Unity's integer Range.
 		public static int Range(int min, int max) { return random.Next(min, max); }
