@@ -32,9 +32,9 @@ public class CameraTestScript : MonoBehaviour {
 			if(transform.position.x <= Mathf.Abs(beginning.x) * 1.5f)
 			{
 				Rect rect = camera.pixelRect;
-				// Dividing by deltaTime*60 scales the step by frame time; at 60 fps the divisor is
+				// Multiplying by deltaTime*60 scales the step by frame time; at 60 fps the factor is
 				// 1.
-				rect.x += moveX * multiplierVelocity / (Time.deltaTime * 60.0f);
+				rect.x += moveX * multiplierVelocity * (Time.deltaTime * 60.0f);
 				camera.pixelRect = rect;
 			}
 			else

@@ -324,6 +324,11 @@ public class JobTests
 		Assert.True(later == null);
 		Assert.True(current != null);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Swiper"));
+		// The sweep view moves moveX (0.8) * multiplierVelocity pixels per 1/60 s at any frame rate.
+		Camera sweep = GameObject.FindGameObjectsWithTag("Swiper")[0].GetComponent<Camera>();
+		float x = sweep.pixelRect.x;
+		Host.Frame();
+		Assert.Equal(0.8f * 2 * 60 * Time.deltaTime, sweep.pixelRect.x - x, 3);
 		Scenes.Wait(0.6f);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Swiper"));
 		Assert.Equal("Wave in: 15s", Find("Wave").GetComponent<GUIText>().text);
