@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class Damage : MonoBehaviour {
 	public bool killEnemy;
 	public bool heal;
-	List<Character> coliisions = new List<Character>();
+	List<Character> collisions = new List<Character>();
 	float takeDamage = 0.0f;
 	
 	// Use this for initialization
@@ -33,9 +33,9 @@ public class Damage : MonoBehaviour {
 			if ((character.enemy && killEnemy) || (!character.enemy && !killEnemy))
 			{
 				// Each character is added at most once even if it has several colliders entering.
-				if(coliisions.Find(c => c != null && c.gameObject == character.gameObject) == null)
+				if(collisions.Find(c => c != null && c.gameObject == character.gameObject) == null)
 				{
-	            	coliisions.Add(character);
+	            	collisions.Add(character);
 				}
 			}
 		}
@@ -48,9 +48,9 @@ public class Damage : MonoBehaviour {
 		{
 			if ((character.enemy && killEnemy) || (!character.enemy && !killEnemy))
 			{
-				if(coliisions.Find(c => c != null && c.gameObject == character.gameObject) != null)
+				if(collisions.Find(c => c != null && c.gameObject == character.gameObject) != null)
 				{
-	            	coliisions.Remove(character);
+	            	collisions.Remove(character);
 				}
 			}
 		}
@@ -58,9 +58,9 @@ public class Damage : MonoBehaviour {
 	
 	void DoDamage()
 	{
-		for(int i = 0; i < coliisions.Count; i++)
+		for(int i = 0; i < collisions.Count; i++)
 		{
-			Character character = coliisions[i];
+			Character character = collisions[i];
 			if(character != null)
 			{
 				if(heal)
@@ -80,7 +80,7 @@ public class Damage : MonoBehaviour {
 							// pointsWorth is read here.
 							p.SetPoints(p.GetPoints() + character.GetComponent<EnemyMove>().pointsWorth);
 						}
-						coliisions.Remove(character);
+						collisions.Remove(character);
 						// Stepping the index back after removal keeps the next entry from being
 						// skipped.
 						i--;
