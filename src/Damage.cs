@@ -5,7 +5,7 @@ public class Damage : MonoBehaviour {
 	public bool killEnemy;
 	public bool heal;
 	List<Character> collisions = new List<Character>();
-	float takeDamage = 0.0f;
+	float damageTimer = 0.0f;
 	
 	// Use this for initialization
 	void Start () {
@@ -14,12 +14,12 @@ public class Damage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		takeDamage += Time.deltaTime;
+		damageTimer += Time.deltaTime;
 		// Damage or healing is applied in ticks roughly every 0.8 seconds rather than every frame.
-		if(takeDamage > 0.8f)
+		if(damageTimer > 0.8f)
 		{	
 			DoDamage();
-			takeDamage = 0.0f;
+			damageTimer = 0.0f;
 		}
       }
  
