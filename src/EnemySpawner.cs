@@ -36,7 +36,7 @@ public class EnemySpawner : MonoBehaviour {
 		if(time > spawnDisableTime)
 		{
 			// After spawnDisableTime the next level starts and this spawner stops itself.
-			levelManager.UpdateLvel(level);
+			levelManager.UpdateLevel(level);
 			enabled = false;
 		}
 	}

@@ -16,7 +16,7 @@ public class LevelManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		pointsManager = GetComponent<PointsManager>();
-		UpdateLvel(0);
+		UpdateLevel(0);
 	}
 	
 	// Update is called once per frame
@@ -64,7 +64,7 @@ public class LevelManager : MonoBehaviour {
 		}
 	}
 	
-	public void UpdateLvel(int level)
+	public void UpdateLevel(int level)
 	{
 		this.level = level;
 		time = 0;

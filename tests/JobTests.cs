@@ -280,11 +280,11 @@ public class JobTests
 	public void EachLevelShowsItsBorderAndScalesTheWinFieldAndLevelThreeWins()
 	{
 		Scenes.Load("Game");
-		Levels.UpdateLvel(1);
+		Levels.UpdateLevel(1);
 		Scenes.Wait(1);
 		Assert.Equal(new[] { false, true, false }, Levels.borders.Select(b => b.GetComponent<SpriteRenderer>().enabled));
 		Assert.Equal(3, Find("WinField").transform.localScale.x, 3);
-		Levels.UpdateLvel(3);
+		Levels.UpdateLevel(3);
 		Host.Frame();
 		Assert.Equal("Win", Application.loadedLevelName);
 	}
@@ -295,7 +295,7 @@ public class JobTests
 		Scenes.Load("Game");
 		Levels.timeToGameOver = 0.5f;
 		Enemy(0, new Vector3(4, 0, 0));
-		Levels.UpdateLvel(0);
+		Levels.UpdateLevel(0);
 		Scenes.Wait(0.4f);
 		Assert.Equal("Game", Application.loadedLevelName);
 		Scenes.Wait(0.2f);
