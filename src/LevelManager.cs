@@ -25,17 +25,17 @@ public class LevelManager : MonoBehaviour {
 		// alive.
 		if(timeOut)
 		{
-			int tags = 0;
+			int enemiesLeft = 0;
 			GameObject[] objs = GameObject.FindGameObjectsWithTag("Enemy");
 			foreach(GameObject obj in objs) {
 			    Character character = obj.GetComponent<Character>();
 				if(character.level == level)
 				{
-					tags++;
+					enemiesLeft++;
 				}
 			}
 			
-			if(tags == 0)
+			if(enemiesLeft == 0)
 			{
 				timeOut = false;
 			}
@@ -51,9 +51,9 @@ public class LevelManager : MonoBehaviour {
 			Application.LoadLevel("Over");
 		}
 
-		int twags = GameObject.FindGameObjectsWithTag("Friendly").Length;
+		int friendlies = GameObject.FindGameObjectsWithTag("Friendly").Length;
 	    // Losing also happens when no friendly units remain and points cannot afford minPoints.
-	    if(pointsManager.GetPoints() < minPoints && twags == 0)
+	    if(pointsManager.GetPoints() < minPoints && friendlies == 0)
 		{
 			Application.LoadLevel("Over");		
 		}
