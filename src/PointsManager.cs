@@ -13,17 +13,17 @@ public class PointsManager : MonoBehaviour {
 
 	public int GetPoints()
 	{
-		Points pools = pointsPool.GetComponent<Points>();
+		Points pool = pointsPool.GetComponent<Points>();
 		// With no Points on the pool object, reads return 0 and writes are ignored.
-		return pools != null ? pools.points : 0;
+		return pool != null ? pool.points : 0;
 	}
 
 	public void SetPoints(int p)
 	{
-		Points pools = pointsPool.GetComponent<Points>();
-		if(pools != null)
+		Points pool = pointsPool.GetComponent<Points>();
+		if(pool != null)
 		{
-			pools.SetPoints(p);
+			pool.SetPoints(p);
 		}
 	}	
 }
