@@ -74,8 +74,8 @@ public class EnemyMove : MonoBehaviour {
 			{
 				detectedChild = true;	
 				chase = character.gameObject;
-				GetComponent<Character>().health -= character.GetComponent<Character>().damage;
-				character.GetComponent<Character>().health -= GetComponent<Character>().damage;
+				GetComponent<Character>().health -= character.damage;
+				character.health -= GetComponent<Character>().damage;
 			}
 		}
 	}	
