@@ -28,6 +28,6 @@ public class HealthBarScript : MonoBehaviour
 	void Update()
 	{
 		// Health over totalHealth in 0..1; it can go negative once health drops below zero.
-		barDisplay = (float)GetComponent<Character>().health / (float)GetComponent<Character>().totalHealth;
+		barDisplay = (float)GetComponent<Character>().health / GetComponent<Character>().totalHealth;
     }
 }

@@ -82,7 +82,7 @@ public class QueenScript : MonoBehaviour {
 		{
 			// Scale grows linearly from startScale to 1 at full mutation, e.g. 0.5 with 3 of 6
 			// points gives 0.75.
-			scale += (1 - startScale) * ((float)mutationPoints / (float)maxMutationPoints);
+			scale += (1 - startScale) * ((float)mutationPoints / maxMutationPoints);
 		}
 		finalScale = new Vector3(scale, scale, 1.0f);
 		timePassed = 0.0f;
@@ -93,7 +93,7 @@ public class QueenScript : MonoBehaviour {
 		timePassed += Time.deltaTime;
 		// Lerping from the current value with a growing fraction eases the change and reaches the
 		// target by animationTime.
-		currentScale = Vector3.Lerp(currentScale, finalScale, (timePassed) / animationTime);
+		currentScale = Vector3.Lerp(currentScale, finalScale, timePassed / animationTime);
 		transform.localScale = currentScale;
 	}
 }
