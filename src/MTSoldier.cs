@@ -25,7 +25,7 @@ public class MTSoldier : Soldier {
 		Vector3 location = transform.position;
 		// Starting angle from the spawn position, so the orbit begins near where the unit
 		// appeared.
-		float start = Mathf.Atan2(location.y, transform.position.x);
+		float start = Mathf.Atan2(location.y, location.x);
 		beginningPoint = GenerateRotationPosition(start);
 		angle = start;
 	}
