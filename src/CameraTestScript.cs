@@ -32,8 +32,7 @@ public class CameraTestScript : MonoBehaviour {
 			if(transform.position.x <= Mathf.Abs(beginning.x) * 1.5f)
 			{
 				Rect rect = camera.pixelRect;
-				// Multiplying by deltaTime*60 scales the step by frame time; at 60 fps the factor is
-				// 1.
+				// The step is scaled by deltaTime*60, so at 60 fps the factor is 1.
 				rect.x += moveX * multiplierVelocity * (Time.deltaTime * 60.0f);
 				camera.pixelRect = rect;
 			}
