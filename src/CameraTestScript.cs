@@ -48,17 +48,17 @@ public class CameraTestScript : MonoBehaviour {
 	}
 	
 	void OnTriggerExit2D(Collider2D collider) {
-		GameObject object1 = collider.gameObject;
-		if(object1 != null)
+		GameObject other = collider.gameObject;
+		if(other != null)
 		{
-			if(object1.CompareTag("Enemy") || object1.CompareTag("Friendly"))
+			if(other.CompareTag("Enemy") || other.CompareTag("Friendly"))
 			{
-				Character character = object1.GetComponent<Character>();
+				Character character = other.GetComponent<Character>();
 				// Characters leaving the sweep trigger are removed only if they belong to a later
 				// level than the current one.
 				if(character.level > levelManager.level)
 				{
-					Destroy(object1);
+					Destroy(other);
 				}
 			}
 		}
